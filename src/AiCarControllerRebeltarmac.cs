@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class AiCarControllerRebeltarmac : MonoBehaviour {
+
+	public bool finished;
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class CarControllerFoneshale : MonoBehaviour {
+
+	public bool wrecked;
+	public bool finished;
+}

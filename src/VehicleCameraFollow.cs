@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class VehicleCameraFollow : MonoBehaviour {
+
+	public bool paused;
+}
