@@ -200,16 +200,15 @@ public bool test323;
 			PlayerPrefs.SetInt ("nzminip", 0);
 			PlayerPrefs.SetInt ("nationalp", 0);
 			
-			// These keys must match exactly what the race scenes write, or the reset has no effect
-			// on them.
-			PlayerPrefs.SetInt ("northtarted", 0);
+			// The started keys are the ones releasecars writes and the main menu reads.
+			PlayerPrefs.SetInt ("northstarted", 0);
 			PlayerPrefs.SetInt ("southstarted", 0);
-			PlayerPrefs.SetInt ("nzgrandprixstarted", 0);
+			PlayerPrefs.SetInt ("nzgpstarted", 0);
 			PlayerPrefs.SetInt ("battlestarted", 0);
 			PlayerPrefs.SetInt ("nationalstarted", 0);
 			PlayerPrefs.SetInt ("invitationstarted", 0);
 			PlayerPrefs.SetInt ("nzchampstarted", 0);
-			PlayerPrefs.SetInt ("nzministarted", 0);
+			PlayerPrefs.SetInt ("ministarted", 0);
 			
 			PlayerPrefs.Save ();
 		}
@@ -412,14 +411,14 @@ public bool test323;
         PlayerPrefs.SetInt("nzchampp", 0);
         PlayerPrefs.SetInt("nzminip", 0);
         PlayerPrefs.SetInt("nationalp", 0);
-        PlayerPrefs.SetInt("northtarted", 0);
+        PlayerPrefs.SetInt("northstarted", 0);
         PlayerPrefs.SetInt("southstarted", 0);
-        PlayerPrefs.SetInt("nzgrandprixstarted", 0);
+        PlayerPrefs.SetInt("nzgpstarted", 0);
         PlayerPrefs.SetInt("battlestarted", 0);
         PlayerPrefs.SetInt("nationalstarted", 0);
         PlayerPrefs.SetInt("invitationstarted", 0);
         PlayerPrefs.SetInt("nzchampstarted", 0);
-        PlayerPrefs.SetInt("nzministarted", 0);
+        PlayerPrefs.SetInt("ministarted", 0);
         PlayerPrefs.SetInt("shalestarted", 0);
 
         PlayerPrefs.Save();

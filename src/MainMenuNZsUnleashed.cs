@@ -107,7 +107,7 @@ public class MainMenuNZsUnleashed : MonoBehaviour {
 		champquit6=PlayerPrefs.GetInt("Champquit6", 1);
 		champquit7=PlayerPrefs.GetInt("Champquit7", 1);
 		champquit8=PlayerPrefs.GetInt("Champquit8", 1);
-        champquit9=PlayerPrefs.GetInt("Champquit10", 1);
+        champquit9=PlayerPrefs.GetInt("Champquit9", 1);
         champquit10=PlayerPrefs.GetInt("Champquit10", 1);
         champquit11=PlayerPrefs.GetInt("Champquit11", 1);
         champquit12=PlayerPrefs.GetInt("Champquit12", 1);

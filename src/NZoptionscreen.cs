@@ -210,8 +210,8 @@ public class NZoptionscreen : MonoBehaviour {
 			PlayerPrefs.SetInt ("currentinvitation", 0);
 			PlayerPrefs.SetInt ("currentnzminipoints", 0);
 			PlayerPrefs.SetInt ("currentnzminichamp", 0);
-			PlayerPrefs.SetInt ("currentnznationalpoints", 0);	
-			PlayerPrefs.SetInt ("currentnznationalchamp", 0);	
+			PlayerPrefs.SetInt ("currentnationalpoints", 0);	
+			PlayerPrefs.SetInt ("currentnationalchamp", 0);	
 			PlayerPrefs.SetInt ("currentchamp", 0);	
 			PlayerPrefs.SetInt("championshipnumber", 0);
 			
@@ -225,8 +225,8 @@ public class NZoptionscreen : MonoBehaviour {
 			PlayerPrefs.SetInt ("currentinvitation", 1);
 			PlayerPrefs.SetInt ("currentnzminipoints", 1);
 			PlayerPrefs.SetInt ("currentnzminichamp", 1);
-			PlayerPrefs.SetInt ("currentnznationalpoints", 1);	
-			PlayerPrefs.SetInt ("currentnznationalchamp", 1);	
+			PlayerPrefs.SetInt ("currentnationalpoints", 1);	
+			PlayerPrefs.SetInt ("currentnationalchamp", 1);	
 			PlayerPrefs.SetInt ("currentchamp", 1);	
 			PlayerPrefs.SetInt("championshipnumber", 1);
 			
