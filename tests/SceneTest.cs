@@ -46,6 +46,32 @@ public abstract class SceneTest
 		return script;
 	}
 
+	// A car as a race scene holds it: the player's HumanCar or an AI car, with its lap counter and
+	// the controller positions1 marks finished (the AI's switched off: no physics here).
+	protected static GameObject Car(string name, bool player = false)
+	{
+		GameObject car = new GameObject(name);
+		car.tag = player ? "Player" : "AICar";
+		car.AddComponent<Rigidbody>();
+		car.AddComponent<Collider>();
+		if (player)
+		{
+			car.AddComponent<LapCounter>();
+			car.AddComponent<CarControllerFoneshale>();
+			return car;
+		}
+		car.AddComponent<LapCounterAI>();
+		car.AddComponent<AiCarControllerFone3shale>().enabled = false;
+		return car;
+	}
+
+	// What physics sends when a car drives into a trigger: the car hears of the trigger first.
+	protected static void Enter(GameObject car, GameObject trigger)
+	{
+		car.SendMessage("OnTriggerEnter", trigger.GetComponent<Collider>());
+		trigger.SendMessage("OnTriggerEnter", car.GetComponent<Collider>());
+	}
+
 	// What a call prints on standard output.
 	protected static string Printed(Action action)
 	{
