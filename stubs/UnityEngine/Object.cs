@@ -17,10 +17,6 @@ namespace UnityEngine
 		static bool IsNull(Object o) { return ReferenceEquals(o, null) || o.destroyed; }
 		public static bool operator ==(Object a, Object b) { return IsNull(a) ? IsNull(b) : !IsNull(b) && ReferenceEquals(a, b); }
 		public static bool operator !=(Object a, Object b) { return !(a == b); }
-		public static implicit operator bool(Object o) { return !IsNull(o); }
-		public override bool Equals(object other) { return other is Object o ? this == o : other == null && IsNull(this); }
-		public override int GetHashCode() { return base.GetHashCode(); }
-		public override string ToString() { return name; }
 
 		// Gone at the end of the frame.
 		public static void Destroy(Object obj)
@@ -30,12 +26,11 @@ namespace UnityEngine
 
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
-			GameObject source = original as GameObject ?? ((Component)original).gameObject;
-			GameObject copy = source.Clone(null);
+			GameObject copy = ((GameObject)original).Clone(null);
 			copy.transform.position = position;
 			copy.transform.rotation = rotation;
 			copy.Activate();
-			return original is GameObject ? copy : (Object)copy.GetComponent(original.GetType());
+			return copy;
 		}
 
 		public static T FindObjectOfType<T>() where T : Object
@@ -50,8 +45,6 @@ namespace UnityEngine
 		bool active = true;
 		internal readonly List<Component> components = new List<Component>();
 		public Transform transform { get; private set; }
-
-		public GameObject() : this("New Game Object") { }
 
 		public GameObject(string name)
 		{
@@ -127,8 +120,6 @@ namespace UnityEngine
 			foreach (MonoBehaviour m in components.OfType<MonoBehaviour>().ToList())
 				if (!m.destroyed && m.enabled) m.Call(methodName, value);
 		}
-
-		public void SendMessage(string methodName) { SendMessage(methodName, null); }
 
 		public static GameObject Find(string path)
 		{

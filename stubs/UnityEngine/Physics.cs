@@ -60,7 +60,7 @@ namespace UnityEngine
 
 	public class WheelCollider : Collider
 	{
-		public float steerAngle, motorTorque, brakeTorque, suspensionDistance, radius = 0.5f;
+		public float steerAngle, motorTorque, suspensionDistance, radius = 0.5f;
 		public JointSpring suspensionSpring;
 		public WheelFrictionCurve forwardFriction, sidewaysFriction;
 		// The contact the host sets; none by default.

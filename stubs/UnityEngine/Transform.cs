@@ -24,7 +24,6 @@ namespace UnityEngine
 			Siblings.Add(this);
 		}
 
-		public int childCount { get { return children.Count; } }
 		public Transform GetChild(int index) { return children[index]; }
 
 		public int GetSiblingIndex() { return Siblings.IndexOf(this); }
