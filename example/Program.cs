@@ -29,8 +29,9 @@ static class Program
 		positions1 positions = null;
 		Engine.LoadScene(track, () =>
 		{
-			Engine.Fill(new GameObject("Counter").AddComponent<RaceNumberCounter>());
-			GameObject.Find("Counter").GetComponent<RaceNumberCounter>().nz = true;
+			RaceNumberCounter counter = new GameObject("Counter").AddComponent<RaceNumberCounter>();
+			counter.nz = true;
+			Engine.Fill(counter);
 			new GameObject("Checker").AddComponent<CheckRaceNumber>();
 			GameObject red = new GameObject("RedLight"), green = new GameObject("GreenLight");
 			GameObject collection = new GameObject("CarCollection");
