@@ -139,8 +139,7 @@ public class RaceTests : SceneTest
 		PlayerPrefs.SetInt("championshipnumber", 2);
 		PlayerPrefs.SetInt("shuffle", 2);
 		Grid<RandomGrid>(g => g.index = 5);
-		Transform collection = GameObject.Find("CarCollection").transform;
-		Assert.Equal(new[] { "34", "89", "22", "81" }, Enumerable.Range(2, 4).Select(i => collection.GetChild(i).name));
+		Assert.Equal(new[] { 2, 3, 4, 5 }, new[] { "34", "89", "22", "81" }.Select(car => GameObject.Find("CarCollection/" + car).transform.GetSiblingIndex()));
 	}
 
 	[Fact]

@@ -24,8 +24,6 @@ namespace UnityEngine
 			Siblings.Add(this);
 		}
 
-		public Transform GetChild(int index) { return children[index]; }
-
 		public int GetSiblingIndex() { return Siblings.IndexOf(this); }
 
 		public void SetSiblingIndex(int index)
