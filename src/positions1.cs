@@ -14,7 +14,7 @@ public class positions1 : MonoBehaviour
 	public float togo3;
 	public float reset;
 	public float positionP1;
-	public float changeposition = -1;
+	public float changeposition = 0;
 	private LapCounter LapCounter;
 	private LapCounterAI LapCounterAI;
 	public GameObject car1;
@@ -131,9 +131,8 @@ public class positions1 : MonoBehaviour
 			playerName = enemyObject.name;
 			scoresDictionary.Add(playerName, PlayerPrefs.GetInt (championshipPointsBase + playerName, 0));
 		}
-		// Missing preferences default to 2, so the bleeper is on unless a different value was
-		// saved.
-		if (PlayerPrefs.GetFloat ("bleeper", 2) == 2) {
+		// Missing preferences default to 2, so the bleeper is off unless 1 (on) was saved.
+		if (PlayerPrefs.GetFloat ("bleeper", 2) == 1) {
 			bleeper = true;
 		} else {
 			bleeper = false;
@@ -182,13 +181,13 @@ public class positions1 : MonoBehaviour
 		}
 		if (Time.timeSinceLevelLoad < 1) {
 			if (championshipnumber == 11) {
-				racenumber = PlayerPrefs.GetInt ("racenumbernz11", 0);
+				racenumber = PlayerPrefs.GetInt ("racenumberNZ11", 0);
 			}
 			if (championshipnumber == 8) {
-				racenumber = PlayerPrefs.GetInt ("racenumbernz8", 0);
+				racenumber = PlayerPrefs.GetInt ("racenumberNZ8", 0);
 			}
 			if (championshipnumber == 6) {
-				racenumber = PlayerPrefs.GetInt ("racenumbernz6", 0);
+				racenumber = PlayerPrefs.GetInt ("racenumberNZ6", 0);
 			}
 		}
 
@@ -233,9 +232,9 @@ public class positions1 : MonoBehaviour
 			// its lap count equals the target exactly.
 			if(otherLaps == totallaps)
 			{
-				// The counter starts at -1, so the first car to finish brings it to 0 and the
-				// second to 1. A finishing player therefore reads 1 when one AI car finished
-				// first, and the 17 - changeposition award depends on that offset.
+				// The counter starts at 0, so the first car to finish brings it to 1 and the
+				// second to 2. A finishing player therefore reads 1 when no AI car finished
+				// first, and the 17 - changeposition award gives the winner 16.
 				changeposition++;
 				updatePointsForThisCar(collider.gameObject, otherLaps);
 				if (rebels) {

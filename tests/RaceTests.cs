@@ -351,14 +351,16 @@ public class RaceTests : SceneTest
 		PlayerPrefs.SetFloat("level", 3);
 		PlayerPrefs.SetInt("streakloose", 4);
 		positions1 race = Race(1, "118", "26");
-		Cross(race, "118", "HumanCar", "26");
+		Cross(race, "HumanCar", "118", "26");
 		Assert.Equal(16f, PlayerPrefs.GetFloat("nzNewPoints"));
 		Assert.Equal(16f, PlayerPrefs.GetFloat("totalnzscore"));
+		Assert.Equal(16, Points("HumanCar"));
 		Assert.Equal(new[] { 1, 1, 1, 1 }, new[] { "nzwin", "streakwin", "streakwinrecord", "winning" }.Select(k => PlayerPrefs.GetInt(k)));
 
 		race = Race(1, "118", "26");
 		Assert.Equal(0, race.streakloose);
-		Cross(race, "118", "26", "HumanCar");
+		Cross(race, "118", "HumanCar", "26");
+		Assert.Equal(15f, PlayerPrefs.GetFloat("nzNewPoints"));
 		Assert.Equal(31f, PlayerPrefs.GetFloat("totalnzscore"));
 		Assert.Equal(new[] { 1, 1, 1, 0 }, new[] { "nzwin", "streakloose", "streaklooserecord", "winning" }.Select(k => PlayerPrefs.GetInt(k)));
 
@@ -370,12 +372,12 @@ public class RaceTests : SceneTest
 	public void NzRaceWinsCountPerChampionshipRace()
 	{
 		PlayerPrefs.SetInt("championshipnumber", 8);
-		PlayerPrefs.SetInt("racenumbernz8", 4);
+		PlayerPrefs.SetInt("racenumberNZ8", 4);
 		PlayerPrefs.SetFloat("level", 3);
 		positions1 race = Race(1, "118");
 		race.nz = false;
 		race.NZs = true;
-		Cross(race, "118", "HumanCar");
+		Cross(race, "HumanCar", "118");
 		Assert.Equal(16f, PlayerPrefs.GetFloat("totalNZscore"));
 		Assert.Equal(1, PlayerPrefs.GetInt("NZwin"));
 		Assert.Equal(1, PlayerPrefs.GetInt("briwin"));
@@ -400,17 +402,17 @@ public class RaceTests : SceneTest
 	public void BleepsPlayAsTheirConditionsSay()
 	{
 		positions1 race = Race(3, "118");
+		race.togo3 = 1;
+		Cross(race, "118", "118");
+		Assert.False(race.playbleep.isPlaying || race.playbleep2nd.isPlaying);
+
+		PlayerPrefs.SetFloat("bleeper", 1);
+		race = Race(3, "118");
 		race.togo3 = 2;
 		Cross(race, "HumanCar", "118");
 		Assert.True(race.playbleep2nd.isPlaying);
 		Assert.False(race.playbleep.isPlaying);
 		Cross(race, "118");
 		Assert.True(race.playbleep.isPlaying);
-
-		PlayerPrefs.SetFloat("bleeper", 1);
-		race = Race(3, "118");
-		race.togo3 = 1;
-		Cross(race, "118", "118");
-		Assert.False(race.playbleep.isPlaying || race.playbleep2nd.isPlaying);
 	}
 }
