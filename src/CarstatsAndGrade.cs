@@ -89,7 +89,7 @@ public class CarstatsAndGrade : MonoBehaviour {
 		orcp =PlayerPrefs.GetInt("currentorc",0);
 		goldp =PlayerPrefs.GetInt("currentworld",0); 	
 
-		cartype =  PlayerPrefs.GetInt("cartype",1);
+		cartype =  PlayerPrefs.GetInt("cartype",0);
 		championshipnumber =  PlayerPrefs.GetInt("championshipnumber",0);
 
 		
@@ -494,6 +494,9 @@ public class CarstatsAndGrade : MonoBehaviour {
 		if(championshipnumber==10){
 			racenumber =  PlayerPrefs.GetInt("racenumberNZ10",0);
 		}
+		if(championshipnumber==11){
+			racenumber =  PlayerPrefs.GetInt("racenumberNZ11",0);
+		}
 		
 		if(championshipnumber==6){
 			racenumber =  PlayerPrefs.GetInt("racenumberNZ6",0);
@@ -501,8 +504,6 @@ public class CarstatsAndGrade : MonoBehaviour {
 		
 		
 		// Title races: race 4 in championships 7, 8 and 10, race 1 in 9 and 11, race 13 in 6.
-		// Championship 11 never has its race number read here, so it only matches if racenumber is
-		// 1 from earlier.
 		if(championshipnumber==7 || championshipnumber==8 || championshipnumber==10){
 			if(racenumber==4){
 				championshiprace=true;

@@ -306,7 +306,7 @@ public class ChangeLiverySaNZ : MonoBehaviour
 	/// </summary>
 	public void rightlivery()
 	{
-		if (livery < 32)
+		if (livery < 33)
 		{
 			livery = livery + 1;
 		}

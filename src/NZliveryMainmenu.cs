@@ -38,9 +38,9 @@ public class NZliveryMainMenu : MonoBehaviour {
 		else{
 			airfilter.SetActive (true);
 		}
-		// Stepping left below 0 jumps to resetback.
+		// Stepping left below 0 jumps to the last livery, resetback - 1.
 		if(livery <= -1){
-			livery = resetback;
+			livery = resetback - 1;
 		}
 		
 		if(materials.Length == 0){

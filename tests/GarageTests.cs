@@ -50,16 +50,16 @@ public class GarageTests : SceneTest
 	}
 
 	[Fact]
-	public void GarageStepsStopAtZeroAndThirtyTwo()
+	public void GarageStepsStopAtZeroAndThirtyThree()
 	{
 		ChangeLiverySaNZ garage = Painter<ChangeLiverySaNZ>(30);
 		Engine.Frame();
 		garage.leftlivery();
 		Assert.Equal(0, garage.livery);
-		garage.livery = 31;
+		garage.livery = 32;
 		garage.rightlivery();
 		garage.rightlivery();
-		Assert.Equal(32, garage.livery);
+		Assert.Equal(33, garage.livery);
 	}
 
 	[Fact]
@@ -81,8 +81,8 @@ public class GarageTests : SceneTest
 		preview.livery = 0;
 		preview.leftlivery();
 		Engine.Frame();
-		Assert.Equal(0, preview.livery);
-		Assert.Equal(10, PlayerPrefs.GetInt("liverynz"));
+		Assert.Equal(16, preview.livery);
+		Assert.Equal(16, PlayerPrefs.GetInt("liverynz"));
 
 		preview.livery = 16;
 		Engine.Frame();
@@ -264,7 +264,6 @@ public class GarageTests : SceneTest
 	[Fact]
 	public void ChosenChampionRoofReplacesTheGradeRoofs()
 	{
-		PlayerPrefs.SetInt("cartype", 0);
 		PlayerPrefs.SetInt("currentbritish", 1);
 		PlayerPrefs.SetInt("championroof", 1);
 		CarstatsAndGrade grade = Grade();
@@ -285,6 +284,7 @@ public class GarageTests : SceneTest
 	[Fact]
 	public void SapphireRoofsAreFoundByTheirOwnPath()
 	{
+		PlayerPrefs.SetInt("cartype", 1);
 		PlayerPrefs.SetInt("currentirish", 1);
 		PlayerPrefs.SetInt("championroof", 5);
 		CarstatsAndGrade grade = Grade();
@@ -342,5 +342,14 @@ public class GarageTests : SceneTest
 		Assert.Equal(new Vector3(5, 0, 0), grade.playercar.position);
 		Assert.Equal(new Vector3(2, 0, 0), rival.transform.position);
 		Assert.Equal(8f, grade.player.GetComponent<releasecars>().release);
+
+		PlayerPrefs.SetInt("championshipnumber", 11);
+		PlayerPrefs.SetInt("racenumberNZ11", 1);
+		PlayerPrefs.SetInt("ChampionshipPosition-11-playerNZ", 3);
+		grade = Grade();
+		PlaceSlots(grade);
+		Engine.Run(0.3f);
+		Assert.True(grade.championshiprace);
+		Assert.Equal(new Vector3(3, 0, 0), grade.playercar.position);
 	}
 }
