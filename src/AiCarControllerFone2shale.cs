@@ -244,8 +244,8 @@ public class AiCarControllerFone2shale : MonoBehaviour
 			verticalInput = 0;
 		}
 
-		// Both blocks below write verticalInput, and the second runs last. Its value wins, so
-		// throttle ends at 0 only when the bearing is below -0.8.
+		// The first block below sets verticalInput and the second only cuts it, so throttle ends
+		// at 0 when the bearing is above 0.8 or below -0.8.
 		if (horizontalInput > 0.8f)
 		{
 			maxsteer1 = true;
@@ -273,7 +273,6 @@ public class AiCarControllerFone2shale : MonoBehaviour
 		{
 			downForce = 2.0f;
 			maxsteer2 = false;
-			verticalInput = 1;
 
 
 		}

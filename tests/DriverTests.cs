@@ -52,10 +52,10 @@ public class DriverTests : SceneTest
 		Engine.Run(0.1f);
 		Assert.InRange(ai.horizontalInput, 0.99f, 1f);
 		Assert.True(ai.maxsteer1 && !ai.maxsteer2);
-		Assert.Equal(1f, ai.verticalInput);
+		Assert.Equal(0f, ai.verticalInput);
 		Assert.Equal(22.37f, ai.speed, 2);
-		Assert.Equal("1 MPH", ai.mphText.text);
-		Assert.Equal(6000f, ai.rearLeftWheel.motorTorque);
+		Assert.Equal("0 MPH", ai.mphText.text);
+		Assert.Equal(0f, ai.rearLeftWheel.motorTorque);
 		Assert.Equal(20 * ai.horizontalInput, ai.frontRightWheel.steerAngle, 3);
 		Assert.Equal(2f, ai.downForce);
 		Assert.Equal(200f, (float)typeof(AiCarControllerFone2shale).GetField("force", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(ai), 2);
@@ -65,6 +65,12 @@ public class DriverTests : SceneTest
 		Assert.True(ai.maxsteer2 && !ai.maxsteer1);
 		Assert.Equal(0f, ai.verticalInput);
 		Assert.Equal(0f, ai.rearRightWheel.motorTorque);
+
+		ai.target.position = new Vector3(0, 0, 10);
+		Engine.Run(0.1f);
+		Assert.Equal(1f, ai.verticalInput);
+		Assert.Equal("1 MPH", ai.mphText.text);
+		Assert.Equal(6000f, ai.rearLeftWheel.motorTorque);
 	}
 
 	[Fact]
