@@ -46,7 +46,7 @@ public class HowsDadDoing : MonoBehaviour {
 		dadsspeed = dad.GetComponent<AiCarControllerBangertest>().speed;
 		
 
-		if (time > 0f) {
+		if (time <= 1f) {
 			dadmessage.color = Color.green;
 			dadmessage.text = "He is doing good!";
 		}

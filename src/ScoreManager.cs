@@ -352,6 +352,7 @@ public class ScoreManager : MonoBehaviour
     /// </summary>
     public int GetPlayerPosition(string username, string sortingScoreType)
     {
+        Init();
         int position = 0;
 
         foreach (var player in playerScores.Keys.OrderByDescending(n => GetScore(n, sortingScoreType)))

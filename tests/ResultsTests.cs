@@ -68,6 +68,7 @@ public class ResultsTests : SceneTest
 		Assert.Equal(new[] { 1, 2 }, new[] { "x", "y" }.Select(n => table.GetPlayerPosition(n, "kills")).OrderBy(p => p));
 		Assert.Equal(new[] { "x", "y" }, table.GetPlayerNames());
 		table.Reset();
+		Assert.Equal(-1, table.GetPlayerPosition("x", "kills"));
 		Assert.Equal(before + 4, table.GetChangeCounter());
 		Assert.Equal(0f, table.GetScore("x", "kills"));
 		Assert.Empty(table.GetPlayerNames());
@@ -395,6 +396,10 @@ public class ResultsTests : SceneTest
 		Engine.Run(0.7f);
 		Assert.Equal("HE NEEDS HELP!", status.dadmessage.text);
 		Assert.Equal(Color.red, status.dadmessage.color);
+		dad.GetComponent<Rigidbody>().velocity = new Vector3(0, 0, 20);
+		Engine.Run(0.1f);
+		Assert.Equal("He is doing good!", status.dadmessage.text);
+		Assert.Equal(Color.green, status.dadmessage.color);
 
 		dad.carhealth = 700;
 		Engine.Frame();
