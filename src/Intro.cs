@@ -161,8 +161,10 @@ public class Intro : MonoBehaviour
 			Camera5.enabled = false;
 			Camera6.enabled = false;
 			Camera7.enabled = true;
-			// Resets to 5 rather than 0, so after the first pass the loop skips Camera1 and cycles
-			// cameras 2 to 7.
+		}
+		// Once Camera7 has had its five seconds, resets to 5 rather than 0, so after the first pass
+		// the loop skips Camera1 and cycles cameras 2 to 7.
+		if (timerm >= 35) {
 			timerm = 5f;
 		}
 	}

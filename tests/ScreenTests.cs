@@ -35,10 +35,12 @@ public class ScreenTests : SceneTest
 		Engine.Run(5);
 		Assert.True(intro.screen3.activeSelf && !intro.screen2.activeSelf);
 		Assert.Equal(3, ActiveCamera(intro));
-		for (int i = 0; i < 2000 && intro.timerm != 5f; i++) Engine.Frame();
+		Engine.Run(21);
+		Assert.Equal(7, ActiveCamera(intro));
+		Engine.Run(3.5f);
 		Assert.Equal(7, ActiveCamera(intro));
 		Assert.Equal(1, Cameras(intro).Count(c => c.enabled));
-		Engine.Frame();
+		Engine.Run(1);
 		Assert.Equal(2, ActiveCamera(intro));
 		Assert.Equal("Test", Application.loadedLevelName);
 	}
