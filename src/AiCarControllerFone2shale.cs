@@ -164,13 +164,12 @@ public class AiCarControllerFone2shale : MonoBehaviour
 		if (playerRigidbody != null)
 		{
 			// 2.237 converts metres per second to miles per hour: 10 m/s reads as about 22.4.
-			// FixedUpdate later overwrites speed with the forward component in m/s, so the unit
-			// speed holds depends on which callback ran last.
+			// FixedUpdate writes the forward component in miles per hour too.
 			speed = playerRigidbody.velocity.magnitude * 2.237f;
 		}
 		if (mphText != null)
 		{
-			mphText.text = verticalInput.ToString("F0") + " MPH";
+			mphText.text = speed.ToString("F0") + " MPH";
 		}
 
 
@@ -182,7 +181,7 @@ public class AiCarControllerFone2shale : MonoBehaviour
 		//Applies the Current Settings from the Editor
 		rearLeftWheel.motorTorque = engineTorque * verticalInput * 10;
 		rearRightWheel.motorTorque = engineTorque * verticalInput * 10;
-		speed = Vector3.Dot(GetComponent<Rigidbody>().velocity, transform.forward);
+		speed = Vector3.Dot(GetComponent<Rigidbody>().velocity, transform.forward) * 2.237f;
 		
 		//Steering/Turning
 		frontLeftWheel.steerAngle = steeringSensitivity * horizontalInput;

@@ -496,9 +496,10 @@ public class AiCarControllerFone3shale : MonoBehaviour
 		}
 
 
-		// Stuck means under 3 units for longer than 0.75 s. It is ignored during the first 20 s of
-		// the level so the grid start cannot trigger a reverse.
-		if (speed < 3.0f)
+		// Stuck means under 3 mph for longer than 0.75 s while navigating, so the clock waits while
+		// an escape runs. It is ignored during the first 20 s of the level so the grid start cannot
+		// trigger a reverse.
+		if (speed < 3.0f && Navigate)
 		{
 			stucktime = stucktime + Time.deltaTime;
 		}
@@ -586,7 +587,7 @@ public class AiCarControllerFone3shale : MonoBehaviour
 			}
 			if (mphText != null)
 			{
-				mphText.text = verticalInput.ToString("F0") + " MPH";
+				mphText.text = speed.ToString("F0") + " MPH";
 			}
 		}
 
@@ -633,9 +634,9 @@ public class AiCarControllerFone3shale : MonoBehaviour
 
 
 
-		// Downforce follows speed: at 25 units it is 0.5, so the force scales with speed times
-		// velocity squared.
-		downForce = speed/50.0f;
+		// Downforce follows speed, forwards or backwards: at 25 mph it is 0.5, so the force scales
+		// with speed times velocity squared.
+		downForce = Mathf.Abs(speed)/50.0f;
 
 
 
@@ -708,7 +709,7 @@ public class AiCarControllerFone3shale : MonoBehaviour
 		//Applies the Current Settings from the Editor
 		rearLeftWheel.motorTorque = engineTorque * verticalInput * 10;
 		rearRightWheel.motorTorque = engineTorque * verticalInput * 10;
-		speed = Vector3.Dot(GetComponent<Rigidbody>().velocity, transform.forward);
+		speed = Vector3.Dot(GetComponent<Rigidbody>().velocity, transform.forward) * 2.237f;
 		
 		//Steering/Turning
 		frontLeftWheel.steerAngle = steeringSensitivity * horizontalInput;

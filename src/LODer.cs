@@ -29,19 +29,14 @@ public bool level5;
 	// Update is called once per frame
 	void Update () {
 	
-	    // Checks run in order and a later false zone flag turns the renderer off, so being visible
-	    // needs every zone flag true, with LOD5 needing level5 as well.
+	    // Off unless inside at least one zone whose level flag is ticked.
+	    rend.enabled = false;
 	    if (LOD1 && level1)
 	{
 		rend.enabled = true;
 
 	}
 	
-	if (LOD1 == false)
-		{
-			
-			rend.enabled = false;	
-		}
 		
 		
 		if (LOD2 && level2)
@@ -50,10 +45,6 @@ public bool level5;
 
 	}
 	
-	if (LOD2 == false)
-		{
-			rend.enabled = false;	
-		}
 		
 		
 		if (LOD3 && level3)
@@ -62,10 +53,6 @@ public bool level5;
 		
 	}
 	
-	if (LOD3 == false)
-		{
-			rend.enabled = false;	
-		}
 		
 		if (LOD4 && level4)
 	{
@@ -73,10 +60,6 @@ public bool level5;
 		
 	}
 	
-	if (LOD4 == false)
-		{
-			rend.enabled = false;	
-		}
 		
 	
 		
@@ -87,10 +70,6 @@ public bool level5;
 		
 	}
 
-		if (LOD5 == false)
-		{
-			rend.enabled = false;	
-		}
 	}
 		
 		

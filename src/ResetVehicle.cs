@@ -29,10 +29,13 @@ public class ResetVehicle : MonoBehaviour
         sec = sec + Time.deltaTime;
         speed = gameObject.GetComponent<AIcar>().mySpeed;
 
-        // sec is never reset, so after the first 5 seconds a new coroutine starts on every slow
-        // frame. Several resets can then be pending at once.
+        // sec restarts with each check, so a slow car is checked at most once every 5 seconds and
+        // only one reset is pending at a time.
         if (speed <= 1 & sec > 5 )
+        {
+            sec = 0;
             StartCoroutine(resetcar());
+        }
     }
 
     void ResetCar()

@@ -54,7 +54,7 @@ public class DriverTests : SceneTest
 		Assert.True(ai.maxsteer1 && !ai.maxsteer2);
 		Assert.Equal(0f, ai.verticalInput);
 		Assert.Equal(22.37f, ai.speed, 2);
-		Assert.Equal("0 MPH", ai.mphText.text);
+		Assert.Equal("22 MPH", ai.mphText.text);
 		Assert.Equal(0f, ai.rearLeftWheel.motorTorque);
 		Assert.Equal(20 * ai.horizontalInput, ai.frontRightWheel.steerAngle, 3);
 		Assert.Equal(2f, ai.downForce);
@@ -69,7 +69,6 @@ public class DriverTests : SceneTest
 		ai.target.position = new Vector3(0, 0, 10);
 		Engine.Run(0.1f);
 		Assert.Equal(1f, ai.verticalInput);
-		Assert.Equal("1 MPH", ai.mphText.text);
 		Assert.Equal(6000f, ai.rearLeftWheel.motorTorque);
 	}
 
@@ -78,7 +77,8 @@ public class DriverTests : SceneTest
 	{
 		AiCarControllerFone2shale ai = Racer(new Vector3(0, 0, 10));
 		ai.crash = 12;
-		Body(ai).velocity = new Vector3(0, 0, 40);
+		// 20 m/s is 44.7 mph, over cornerspeed 30 in whichever callback wrote speed last.
+		Body(ai).velocity = new Vector3(0, 0, 20);
 		Engine.Frame();
 		ai.gameObject.SendMessage("OnTriggerStay", Zone("Brake"));
 		Engine.Frame();
@@ -192,6 +192,8 @@ public class DriverTests : SceneTest
 			Assert.False(ai.Navigate || ai.GetComponent<WaypointProgressTrackerBanger>().enabled);
 			Assert.Equal(steer, ai.horizontalInput);
 			Assert.Equal(throttle, ai.verticalInput);
+			// One escape at a time: the stuck clock waits while it runs.
+			Assert.Equal(0f, ai.stucktime);
 		}
 		AiCarControllerFone3shale car = Driver(right);
 		Engine.Run(20.1f);
@@ -215,7 +217,7 @@ public class DriverTests : SceneTest
 		Assert.Equal(-0.3f, ai.verticalInput);
 		Assert.Equal(50f, ai.engineTorque);
 		Assert.Equal(-0.25f, ai.horizontalInput);
-		Body(ai).velocity = new Vector3(0, 0, 0.5f);
+		Body(ai).velocity = new Vector3(0, 0, 0.4f);
 		Engine.Run(0.1f);
 		Assert.Equal(0f, ai.originalpower);
 		Assert.Equal(0f, ai.engineTorque);
@@ -369,9 +371,13 @@ public class DriverTests : SceneTest
 		Assert.Equal(22.37f, reset.GetComponent<AIcar>().mySpeed, 2);
 
 		Body(reset).velocity = Vector3.zero;
-		Engine.Run(3.1f);
+		Engine.Run(5.1f);
 		Assert.Equal(near.position, reset.transform.position);
 		Assert.Equal(near.rotation * Vector3.forward, reset.transform.forward);
+		// One reset at a time: once moved, the car is not sent back on the next frame.
+		reset.transform.position = new Vector3(50, 0, 0);
+		Engine.Frame();
+		Assert.Equal(new Vector3(50, 0, 0), reset.transform.position);
 	}
 
 	[Fact]
@@ -394,17 +400,16 @@ public class DriverTests : SceneTest
 		LODer lod = Load<LODer>(l =>
 		{
 			l.gameObject.AddComponent<Renderer>();
-			l.level1 = l.level2 = l.level3 = l.level4 = l.level5 = true;
+			l.level1 = true;
 		});
 		Engine.Frame();
-		foreach (string zone in new[] { "LOD1", "LOD2", "LOD3", "LOD4" })
-			lod.gameObject.SendMessage("OnTriggerStay", Zone(zone));
+		lod.gameObject.SendMessage("OnTriggerStay", Zone("LOD2"));
 		Engine.Frame();
 		Assert.False(lod.rend.enabled);
-		lod.gameObject.SendMessage("OnTriggerStay", Zone("LOD5"));
+		lod.gameObject.SendMessage("OnTriggerStay", Zone("LOD1"));
 		Engine.Frame();
 		Assert.True(lod.rend.enabled);
-		lod.gameObject.SendMessage("OnTriggerExit", Zone("LOD5"));
+		lod.gameObject.SendMessage("OnTriggerExit", Zone("LOD1"));
 		Engine.Frame();
 		Assert.False(lod.rend.enabled || lod.LOD1);
 	}
