@@ -83,11 +83,11 @@ public class MobileShip4 : MonoBehaviour {
 		bonus = false;
 	}
 	
-	public void FixedUpdate()
+	public void Update()
 	{
 
-		// Inside FixedUpdate, deltaTime is the fixed step. At 0.02 s per step, shot becomes true
-		// on the 8th step after a shot.
+		// Runs every frame, so a touch is seen in the one frame it begins. shot becomes true
+		// 0.15 s after a shot.
 		shottimer += Time.deltaTime; 
 
 		if (shottimer >= 0.15) {
@@ -105,8 +105,8 @@ public class MobileShip4 : MonoBehaviour {
 		
 			iconp1.SetActive (true);
 			loadbullet1.SetActive (true);		
-			loadbullet1.SetActive (true);	
-			loadbullet1.SetActive (true);	
+			loadbullet2.SetActive (true);	
+			loadbullet3.SetActive (true);	
 			nobullets.enabled = false;	
 			shoot = true;
 		}

@@ -207,6 +207,14 @@ public class ScreenTests : SceneTest
 		Engine.Run(0.02f);
 		Assert.Equal(2, Bullets());
 		Assert.False(ship.loadbullet1.activeSelf);
+
+		// At half speed every other frame has no fixed step; a tap in such a frame still fires.
+		Time.timeScale = 0.5f;
+		Input.touches = new Touch[0];
+		Engine.Run(0.4f);
+		Touch(50);
+		Engine.Frame();
+		Assert.Equal(3, Bullets());
 	}
 
 	[Fact]
