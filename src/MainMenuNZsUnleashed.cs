@@ -598,7 +598,7 @@ public class MainMenuNZsUnleashed : MonoBehaviour {
 		if(championshipnumber == 3)
 		{
 			racenumber=PlayerPrefs.GetInt("racenumbernz3", 0);
-			track=random;
+			track=22;
 			loadChampionshipTrack();
 		}
 
@@ -711,12 +711,11 @@ public class MainMenuNZsUnleashed : MonoBehaviour {
 	}
 
     /// <summary>
-    /// This writes "level" as an int, while Awake reads it with GetFloat. Int and float prefs are
-    /// stored separately.
+    /// This writes "level" as a float, as Awake reads it.
     /// </summary>
     public void level4()
     {
-        PlayerPrefs.SetInt("level",4);
+        PlayerPrefs.SetFloat("level",4);
     }
 
 	/// <summary>

@@ -258,6 +258,8 @@ public class NZoptionscreen : MonoBehaviour {
 	public void adaptiveadd () {
 		
 		adaptivenumber = adaptivenumber+1;
+		// Saved as the level: 4 is Extreme, and 5 folds back to 3 as Update folds it.
+		PlayerPrefs.SetFloat ("level", adaptivenumber == 5 ? 3 : adaptivenumber);
 		
 	}
 	/// <summary>

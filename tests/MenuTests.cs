@@ -145,7 +145,7 @@ public class MainMenuTests : SceneTest
 		Assert.Equal("NZrotura", Application.loadedLevelName);
 		PlayerPrefs.SetInt("championshipnumber", 3);
 		menu.conchamp();
-		Assert.Equal(new[] { "NZMeeanee", "NZPalmerston", "NZStratford", "NZWanganui", "NZHuntly" }[menu.random - 1], Application.loadedLevelName);
+		Assert.Equal("NZnelson", Application.loadedLevelName);
 	}
 
 	[Fact]
@@ -186,12 +186,11 @@ public class MainMenuTests : SceneTest
 	}
 
 	[Fact]
-	public void Level4IsSavedAsAnIntBesideTheFloatLevel()
+	public void Level4IsTheLevelTheMenuReadsBack()
 	{
-		MainMenuNZsUnleashed menu = Menu();
-		menu.level4();
-		Assert.Equal(4, PlayerPrefs.GetInt("level"));
-		Assert.Equal(3f, PlayerPrefs.GetFloat("level"));
+		Menu().level4();
+		Assert.Equal(4f, Menu().level);
+		Assert.Equal(4f, PlayerPrefs.GetFloat("level"));
 	}
 
 	[Fact]

@@ -58,16 +58,18 @@ public class OptionsTests : SceneTest
 	}
 
 	[Fact]
-	public void AdaptiveToggleCyclesThreeFourFive()
+	public void AdaptiveToggleCyclesThreeFourFiveAndIsSaved()
 	{
 		NZoptionscreen options = Options();
 		Assert.True(options.adaptiveimageon.activeSelf);
 		options.adaptiveadd();
-		Engine.Frame();
+		options = Options();
+		Assert.Equal("Extreme", options.skill.text);
 		Assert.True(options.adaptiveimageoff.activeSelf && !options.adaptiveimageon.activeSelf);
 		options.adaptiveadd();
 		Engine.Frame();
 		Assert.Equal(3f, options.adaptivenumber);
+		Assert.Equal(3f, PlayerPrefs.GetFloat("level"));
 	}
 
 	[Fact]
