@@ -365,10 +365,17 @@ public class CarstatsAndGrade : MonoBehaviour {
 		if(championshipnumber==8){
 			champposition =  PlayerPrefs.GetInt("ChampPos8",7);
 		}			
-
-		if(NZs){
-			this.releasecars = player.GetComponent<releasecars>();
+		if(championshipnumber==9){
+			champposition =  PlayerPrefs.GetInt("ChampPos9",7);
 		}
+		if(championshipnumber==10){
+			champposition =  PlayerPrefs.GetInt("ChampPos10",7);
+		}
+		if(championshipnumber==11){
+			champposition =  PlayerPrefs.GetInt("ChampPos11",7);
+		}
+
+		this.releasecars = player.GetComponent<releasecars>();
 				
 		currentpointsl = PlayerPrefs.GetFloat("totalNZscore",0);
 		// With no default, a missing key gives 0 and the average below divides by zero; as a float
@@ -385,8 +392,6 @@ public class CarstatsAndGrade : MonoBehaviour {
 		
 			if(!championshiprace){
 				playercar.transform.position = superstar.transform.position;
-				// releasecars is only assigned when NZs is set; otherwise these release writes
-				// throw on a null reference.
 				releasecars.release=8;
 			}
 			

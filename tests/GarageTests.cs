@@ -304,6 +304,7 @@ public class GarageTests : SceneTest
 		{
 			PlayerPrefs.SetInt("ChampPos2", position);
 			CarstatsAndGrade grade = Grade();
+			grade.NZs = false;
 			Engine.Frame();
 			Transform expected = (Transform)typeof(CarstatsAndGrade).GetField(slot).GetValue(grade);
 			Assert.Equal(expected.position, grade.playercar.position);
