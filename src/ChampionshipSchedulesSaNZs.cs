@@ -690,8 +690,8 @@ public class ChampionshipSchedulesSaNZs : MonoBehaviour
             track = random;
             loadChampionshipTrack();
         }
-        // Four-race championships replay the currently loaded scene every round.
-        if (championshipnumber == 7 || championshipnumber == 8 || championshipnumber == 10)
+        // Four-race championships replay the currently loaded scene every round but the last.
+        if ((championshipnumber == 7 || championshipnumber == 8 || championshipnumber == 10) && racenumber < 4)
         {
             Application.LoadLevel(Application.loadedLevel);//reload the track for the player
             // After three completed rounds the next race is the last of four.
