@@ -849,8 +849,6 @@ public class AiCarControllerFone3shale : MonoBehaviour
 			{
 				brake = false;
 				
-				verticalInput = verticalInput;
-				
 				frontRightWheel.motorTorque = 0;
 				frontLeftWheel.motorTorque = 0;
 				rearLeftWheel.motorTorque = engineTorque * verticalInput * 10;
@@ -886,8 +884,6 @@ public class AiCarControllerFone3shale : MonoBehaviour
 			else
 			{
 				brake = false;
-				
-				verticalInput = verticalInput;
 				
 				frontRightWheel.motorTorque = 0;
 				frontLeftWheel.motorTorque = 0;
@@ -975,7 +971,6 @@ public class AiCarControllerFone3shale : MonoBehaviour
 		{
 			GetComponent<Rigidbody>().drag = 0.1f;
 		}
-		verticalInput = verticalInput;
 		
 		
 	}
@@ -1031,10 +1026,7 @@ public class AiCarControllerFone3shale : MonoBehaviour
 		hits++;
 
 
-		var forwardVelocity = otherCollider.relativeVelocity.magnitude;
-
-
-		if (forwardVelocity > 20.0f)
+		if (otherCollider.relativeVelocity.magnitude > 20.0f)
 		{
 			// The int Range excludes the upper bound, so the index stays valid. An empty sound
 			// array makes it 0 and indexing throws.
