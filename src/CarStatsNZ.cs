@@ -73,16 +73,16 @@ public class CarStatsNZ : MonoBehaviour {
 	void Start () {
 		
 		// Saved result for each event. A missing key reads as 0, which shows no flag.
-		northp = PlayerPrefs.GetInt("currentnorth", (int)0);
-		southp = PlayerPrefs.GetInt("currentsouth", (int)0);
-		nzgpp = PlayerPrefs.GetInt("currentnzgp", (int)0);
-		bosp = PlayerPrefs.GetInt("currentnzbos", (int)0);
-		invitationp = PlayerPrefs.GetInt("currentinvitation", (int)0);
-		nzminipointsp = PlayerPrefs.GetInt("currentnzminipoints", (int)0);
-		nzminichampp = PlayerPrefs.GetInt("currentnzminichamp", (int)0);
-		nationalpointsp = PlayerPrefs.GetInt("currentnationalpoints", (int)0);
-		nationalchampp = PlayerPrefs.GetInt("currentnationalchamp", (int)0);
-		nzchampp = PlayerPrefs.GetInt("currentchamp", (int)0);	
+		northp = PlayerPrefs.GetInt("currentnorth", 0);
+		southp = PlayerPrefs.GetInt("currentsouth", 0);
+		nzgpp = PlayerPrefs.GetInt("currentnzgp", 0);
+		bosp = PlayerPrefs.GetInt("currentnzbos", 0);
+		invitationp = PlayerPrefs.GetInt("currentinvitation", 0);
+		nzminipointsp = PlayerPrefs.GetInt("currentnzminipoints", 0);
+		nzminichampp = PlayerPrefs.GetInt("currentnzminichamp", 0);
+		nationalpointsp = PlayerPrefs.GetInt("currentnationalpoints", 0);
+		nationalchampp = PlayerPrefs.GetInt("currentnationalchamp", 0);
+		nzchampp = PlayerPrefs.GetInt("currentchamp", 0);	
 		
 		championshipnumber = PlayerPrefs.GetInt("championshipnumber", 0);
 		
@@ -138,7 +138,7 @@ public class CarStatsNZ : MonoBehaviour {
 		
 		// championflag selects at most one flag. That flag appears only when its result above is
 		// 1, or, for the three overall titles, when currentchamp is 1, 2 or 3.
-		championflag = PlayerPrefs.GetInt("championflag", (int)0);
+		championflag = PlayerPrefs.GetInt("championflag", 0);
 		
 		//set active
 		if(championflag>0)
@@ -210,13 +210,13 @@ public class CarStatsNZ : MonoBehaviour {
 
 		StartCoroutine(RaceNumber());
 		
-		championshipnumber = PlayerPrefs.GetInt("championshipnumber", (int)0);
-		level = PlayerPrefs.GetFloat("level", (int)0);
-		currentpointsl = PlayerPrefs.GetFloat("totalnzscore", (int)0);
+		championshipnumber = PlayerPrefs.GetInt("championshipnumber", 0);
+		level = PlayerPrefs.GetFloat("level", 0);
+		currentpointsl = PlayerPrefs.GetFloat("totalnzscore", 0);
 		racesstartedcareer = PlayerPrefs.GetInt("racenumbernzcareer", 0);
 		// Float division: with no career races recorded this gives NaN (0/0) or Infinity instead
 		// of throwing.
-		averagescore = (currentpointsl/(float)racesstartedcareer);
+		averagescore = currentpointsl/racesstartedcareer;
 	
 	}
 

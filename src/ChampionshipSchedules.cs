@@ -431,7 +431,7 @@ using UnityEngine.UI;
 
 		// The titlebool flag keeps the titles count to one rise per scene load; without it, each
 		// frame would add another title while the result screen stays up.
-		if ((titlebool==true))
+		if (titlebool==true)
 		{
 			titles = titles + 1;
 			PlayerPrefs.SetInt ("titles", titles);

@@ -43,8 +43,7 @@ public class Rebel10Stats : MonoBehaviour
         if (lat < rec && complete == 1)
 		{
 			rec = lat;
-			string myStringKey = "recordKey";
-			PlayerPrefs.SetFloat(myStringKey, rec);
+			PlayerPrefs.SetFloat("recordKey", rec);
 		}
         
         // Thresholds run from loosest to tightest, so the last one that matches wins. For example,

@@ -23,7 +23,7 @@ public class TireToWheel : MonoBehaviour
             // The contact point is taken in the collider's local space. Adding the radius puts the
             // wheel's centre one radius above the ground.
             float wheelHeight = collider.transform.InverseTransformPoint(hit.point).y;
-            position.y = wheelHeight + collider.radius;;
+            position.y = wheelHeight + collider.radius;
             // Smoke shows once slip in either direction reaches the extremum of that friction
             // curve.
             if (Mathf.Abs(hit.forwardSlip) >= wheelCollider.forwardFriction.extremumSlip || Mathf.Abs(hit.sidewaysSlip) >= wheelCollider.sidewaysFriction.extremumSlip) 
