@@ -51,20 +51,20 @@ public class ChangeLiverySaNZ : MonoBehaviour
 		{
 			return;
 		}
-		int nmbr = Mathf.FloorToInt(livery);
+		int curMaterialIndex = Mathf.FloorToInt(livery);
 		// Wraps the index into the array, so with 30 materials livery 31 shows material 1; a
 		// negative livery would give a negative index here.
-		nmbr = nmbr % (materials.Length);
-		bwoa.sharedMaterial = materials[nmbr];
-		rrc.sharedMaterial = materials[nmbr];
-		sqa.sharedMaterial = materials[nmbr];
-		rwa.sharedMaterial = materials[nmbr];
-		co.sharedMaterial = materials[nmbr];
-		np.sharedMaterial = materials[nmbr];
-		cos.sharedMaterial = materials[nmbr];
-		nps.sharedMaterial = materials[nmbr];
-		bss.sharedMaterial = materials[nmbr];
-		rrcs.sharedMaterial = materials[nmbr];
+		curMaterialIndex = curMaterialIndex % materials.Length;
+		bwoa.sharedMaterial = materials[curMaterialIndex];
+		rrc.sharedMaterial = materials[curMaterialIndex];
+		sqa.sharedMaterial = materials[curMaterialIndex];
+		rwa.sharedMaterial = materials[curMaterialIndex];
+		co.sharedMaterial = materials[curMaterialIndex];
+		np.sharedMaterial = materials[curMaterialIndex];
+		cos.sharedMaterial = materials[curMaterialIndex];
+		nps.sharedMaterial = materials[curMaterialIndex];
+		bss.sharedMaterial = materials[curMaterialIndex];
+		rrcs.sharedMaterial = materials[curMaterialIndex];
 
 		// Only these livery numbers belong to the second car model; every other value, including
 		// ones past the list, selects the first model and saves cartype 0.
