@@ -40,14 +40,14 @@ public class RaceStats : MonoBehaviour {
 			} else {
 				averagescore = playerchampionshipscore/racesstartedcareer;
 			}
-			streakwins.text = (streakwin).ToString ("F0");
-			streakloose.text = (streaklos).ToString ("F0");
-			racetotal.text = (racesstartedcareer).ToString ("F0");
-			points.text = (playerchampionshipscore).ToString ("F0");
-			average.text = (averagescore).ToString ("F2");
-			tlwins.text = (nzwin).ToString ("F0");
-			titlestxt.text = (titles).ToString ("F0");
-			nzcwins.text = (nzcwin).ToString ("F0");
+			streakwins.text = streakwin.ToString ("F0");
+			streakloose.text = streaklos.ToString ("F0");
+			racetotal.text = racesstartedcareer.ToString ("F0");
+			points.text = playerchampionshipscore.ToString ("F0");
+			average.text = averagescore.ToString ("F2");
+			tlwins.text = nzwin.ToString ("F0");
+			titlestxt.text = titles.ToString ("F0");
+			nzcwins.text = nzcwin.ToString ("F0");
 		}
 	}
 	
